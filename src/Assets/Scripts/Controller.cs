@@ -295,7 +295,7 @@ public class Controller : MonoBehaviour
           Buttons.died = true;
           if (PlayerPrefs.GetString("NoAds") != "yes"){
             advCount++;
-            if (advCount == Random.Range(5, 8)){
+            if (advCount >= Random.Range(5, 8)){
               if (Advertisement.IsReady()){
               Advertisement.Show();
               }
