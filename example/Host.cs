@@ -48,7 +48,7 @@ public class Host
         }
         if (command == "frames" && words.Length == 2 && int.TryParse(words[1], out frames) && frames >= 0)
         {
-            Run(frames);
+            Frames(frames);
             return;
         }
         if ((command == "press" || command == "release") && words.Length == 2)
@@ -66,7 +66,7 @@ public class Host
             {
                 EngineLoop.Release(key);
             }
-            Run(1);
+            Frames(1);
             return;
         }
         bool known = command == "tap" || command == "toggle" || command == "touch" || command == "leave" || command == "click";
@@ -122,7 +122,7 @@ public class Host
                 EngineLoop.Leave(robot, target);
             }
         }
-        Run(1);
+        Frames(1);
     }
 
     static object Argument(string word)
@@ -140,9 +140,9 @@ public class Host
         return word;
     }
 
-    static void Run(int frames)
+    static void Frames(int count)
     {
-        for (int i = 0; i < frames; i++)
+        for (int i = 0; i < count; i++)
         {
             EngineLoop.Frame(FrameTime);
         }
