@@ -79,9 +79,6 @@ namespace UnityEngine
         public float y;
         public float z;
 
-        public static Vector3 back = new Vector3(0, 0, -1);
-        public static Vector3 forward = new Vector3(0, 0, 1);
-
         public Vector3(float x, float y, float z)
         {
             this.x = x;
@@ -97,11 +94,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        }
-
-        public static Vector3 operator *(Vector3 a, float d)
-        {
-            return new Vector3(a.x * d, a.y * d, a.z * d);
         }
 
         public static bool operator ==(Vector3 a, Vector3 b)
@@ -153,6 +145,23 @@ namespace UnityEngine
             double half = degrees * Math.PI / 360;
             float sin = (float)Math.Sin(half);
             return new Quaternion(ax * sin, ay * sin, az * sin, (float)Math.Cos(half));
+        }
+
+        // Turns from towards to, the shorter way, by at most maxDegreesDelta degrees.
+        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
+        {
+            double dot = from.x * to.x + from.y * to.y + from.z * to.z + from.w * to.w;
+            double half = Math.Acos(Math.Min(Math.Abs(dot), 1));
+            double degrees = half * 360 / Math.PI;
+            if (degrees <= maxDegreesDelta)
+            {
+                return to;
+            }
+            double part = maxDegreesDelta / degrees;
+            double keep = Math.Sin((1 - part) * half) / Math.Sin(half);
+            double turn = Math.Sin(part * half) / Math.Sin(half) * (dot < 0 ? -1 : 1);
+            return new Quaternion((float)(keep * from.x + turn * to.x), (float)(keep * from.y + turn * to.y),
+                (float)(keep * from.z + turn * to.z), (float)(keep * from.w + turn * to.w));
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

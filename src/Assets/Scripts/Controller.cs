@@ -130,12 +130,12 @@ public class Controller : MonoBehaviour
         }
 
         if (directionInput == 1 && GameObject.Find("Navigation").GetComponent<RectTransform>().rotation != Quaternion.Euler(0f, 0f, -90f)){
-          GameObject.Find("Navigation").GetComponent<RectTransform>().Rotate(Vector3.back * Time.deltaTime * 20);
+          GameObject.Find("Navigation").GetComponent<RectTransform>().rotation = Quaternion.RotateTowards(GameObject.Find("Navigation").GetComponent<RectTransform>().rotation, Quaternion.Euler(0f, 0f, -90f), Time.deltaTime * 20);
 
         }
 
         if (directionInput == -1 && GameObject.Find("Navigation").GetComponent<RectTransform>().rotation != Quaternion.Euler(0f, 0f, 90f)){
-          GameObject.Find("Navigation").GetComponent<RectTransform>().Rotate(Vector3.forward * Time.deltaTime * 20);
+          GameObject.Find("Navigation").GetComponent<RectTransform>().rotation = Quaternion.RotateTowards(GameObject.Find("Navigation").GetComponent<RectTransform>().rotation, Quaternion.Euler(0f, 0f, 90f), Time.deltaTime * 20);
 
         }
 
