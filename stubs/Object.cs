@@ -87,6 +87,14 @@ namespace UnityEngine
         }
     }
 
+    // Thrown where a script uses an object it has destroyed.
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
+
     public enum SendMessageOptions
     {
         RequireReceiver,
@@ -128,6 +136,10 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (destroyed)
+            {
+                throw new MissingReferenceException("The GameObject " + name + " has been destroyed but is still used.");
+            }
             active = value;
         }
 
@@ -361,11 +373,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public void Rotate(Vector3 eulers)
-        {
-            rotation = rotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
         }
     }
 

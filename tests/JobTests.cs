@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
@@ -86,6 +87,12 @@ public class JobTests
         Assert.Contains("audio Jumping", Game.Seen(screens[2], "Robot"));
         Assert.True(Game.At(screens[3], "Robot")[1] > 0.1f);
         Assert.Contains("facing right, walking", Game.Seen(screens[3], "Robot"));
+        Game.InLevel("press D");
+        for (int frame = 0; frame < 200; frame++)
+        {
+            EngineLoop.Frame(0.03f);
+        }
+        Assert.True(GameObject.Find("Navigation").transform.rotation == Quaternion.Euler(0f, 0f, -90f));
     }
 
     [Fact]
@@ -251,7 +258,7 @@ public class JobTests
     public void Tutorial()
     {
         string played = Game.InLevel("look", "tap Robot OK1 1", "look", "tap Robot OK1 3", "touch Ladder", "touch Urn", "touch Trigger", "touch CheckPoint", "look",
-            "tap Robot OK2 3", "tap Robot OK3 3", "tap Robot OK4 3", "tap Robot OK5 3", "look");
+            "tap Robot OK2 3", "tap Robot OK3 3", "leave Ladder", "leave Urn", "touch Ladder", "touch Urn", "tap Robot OK4 3", "tap Robot OK5 3", "look");
         string[] screens = Game.Screens(played);
         Assert.StartsWith("\"It is your 2d area.", Game.Seen(screens[0], "Helper1/HelperText"));
         Assert.Equal("OKpressed", Game.Seen(screens[1], "Helper1/ImageOK"));
@@ -262,6 +269,7 @@ public class JobTests
         Assert.StartsWith("\"Also here are checkpoints.", Game.Seen(screens[2], "Helper5/HelperText"));
         Assert.Null(Game.Seen(screens[2], "Trigger"));
         Assert.DoesNotContain("Helper", screens[3]);
+        Assert.DoesNotContain("Exception", played);
         Assert.Contains("helpers\t1\n", played);
     }
 

@@ -132,10 +132,10 @@ public class Instruction : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 				if (Helpers == 0) {
-						if (col.gameObject.tag == "Ladder") {
+						if (col.gameObject.tag == "Ladder" && Instruction2 != null) {
 								Instruction2.SetActive (true);
 						}
-						if (col.gameObject.tag == "Urn") {
+						if (col.gameObject.tag == "Urn" && Instruction3 != null) {
 								Instruction3.SetActive (true);
 						}
 						if (col.gameObject == GameObject.Find ("Trigger")) {
