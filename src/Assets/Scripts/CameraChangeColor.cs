@@ -19,7 +19,7 @@ public class CameraChangeColor : MonoBehaviour
     void Update()
     {
 
-        GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor = new Color32((byte)color, (byte)color, (byte)color, (byte)0);
+        GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor = new Color32((byte)color, (byte)color, (byte)color, 0);
  
         if (toWhite){
             if (color <= 202){

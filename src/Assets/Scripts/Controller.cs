@@ -145,12 +145,12 @@ public class Controller : MonoBehaviour
 
         BatteryUIText.text = BatteryLifes.ToString("N0");
 
-        if (GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor == new Color32((byte)202, (byte)202, (byte)202, (byte)0)){
-          BatteryUIText.color = new Color32((byte)36, (byte)36, (byte)36, (byte)255);
+        if (GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor == new Color32(202, 202, 202, 0)){
+          BatteryUIText.color = new Color32(36, 36, 36, 255);
         }
 
-        if (GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor == new Color32((byte)36, (byte)36, (byte)36, (byte)0)){
-          BatteryUIText.color = new Color32((byte)202, (byte)202, (byte)202, (byte)255);
+        if (GameObject.FindWithTag("MainCamera").GetComponent<Camera>().backgroundColor == new Color32(36, 36, 36, 0)){
+          BatteryUIText.color = new Color32(202, 202, 202, 255);
         }
 
         if (BatteryLifes >= 77){
