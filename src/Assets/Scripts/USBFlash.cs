@@ -61,9 +61,6 @@ public class USBFlash : MonoBehaviour
 			}
 		}
 
-		float PlayerPos = GameObject.FindWithTag("Player").transform.position.x;
-		float USBpos = this.gameObject.transform.position.x;
-
 		if(Health == 100)
 		{
 			HealthLine.GetComponent<SpriteRenderer>().sprite = Health100;
