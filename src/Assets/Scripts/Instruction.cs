@@ -67,62 +67,62 @@ public class Instruction : MonoBehaviour {
 				}
 	}
 
-	public void OK1(int Helper){
-				if (Helper == 1) {
+	public void OK1(int press){
+				if (press == 1) {
 					Instruction1.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKpressed;
 				}
-				if (Helper == 2) {
+				if (press == 2) {
 					Instruction1.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKreleased;
 				}
-				if (Helper == 3) {
+				if (press == 3) {
 					Destroy (Instruction1);
 				}
 		
 	}
-	public void OK2(int Helper){
-				if (Helper == 1) {
+	public void OK2(int press){
+				if (press == 1) {
 						Instruction2.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKpressed;
 				}
-				if (Helper == 2) {
+				if (press == 2) {
 						Instruction2.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKreleased;
 				}
-				if (Helper == 3) {
+				if (press == 3) {
 						Destroy (Instruction2);
 				}
 		
 	}
-	public void OK3(int Helper){
-				if (Helper == 1) {
+	public void OK3(int press){
+				if (press == 1) {
 						Instruction3.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKpressed;
 				}
-				if (Helper == 2) {
+				if (press == 2) {
 						Instruction3.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKreleased;
 				}
-				if (Helper == 3) {
+				if (press == 3) {
 						Destroy (Instruction3);
 				}
 		
 	}
-	public void OK4(int Helper){
-				if (Helper == 1) {
+	public void OK4(int press){
+				if (press == 1) {
 						Instruction4.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKpressed;
 				}
-				if (Helper == 2) {
+				if (press == 2) {
 						Instruction4.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKreleased;
 				}
-				if (Helper == 3) {
+				if (press == 3) {
 						Destroy (Instruction4);
 				}
 		
 	}
-	public void OK5(int Helper){
-				if (Helper == 1) {
+	public void OK5(int press){
+				if (press == 1) {
 						Instruction5.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKpressed;
 				}
-				if (Helper == 2) {
+				if (press == 2) {
 						Instruction5.transform.Find ("ImageOK").gameObject.GetComponent<Image> ().sprite = OKreleased;
 				}
-				if (Helper == 3) {
+				if (press == 3) {
 						Destroy (Instruction5);
 			Helpers = 1;
 			PlayerPrefs.SetInt ("helpers", Helpers);
