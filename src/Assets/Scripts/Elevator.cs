@@ -66,17 +66,17 @@ public class Elevator : MonoBehaviour
 
     }
 
-    public void Enter(int press)
+    public void Enter(int floor)
     {
 
-      GameObject.Find("Elevator").transform.Find(press.ToString()).GetComponent<Image>().sprite = pressed;
+      GameObject.Find("Elevator").transform.Find(floor.ToString()).GetComponent<Image>().sprite = pressed;
 
     }
 
-    public void Exit(int press)
+    public void Exit(int floor)
     {
 
-      GameObject.Find("Elevator").transform.Find(press.ToString()).GetComponent<Image>().sprite = released;
+      GameObject.Find("Elevator").transform.Find(floor.ToString()).GetComponent<Image>().sprite = released;
     }
 
 }

@@ -217,15 +217,15 @@ public class Main: MonoBehaviour
       	}
   	}
 
-	public void Enter(int enter)
+	public void Enter(int level)
 	{
 		GameObject.Find("EventSystem").GetComponent<AudioSource>().Play();
-		GameObject.Find("Level" + enter).transform.Find("ButtonPlay").GetComponent<Image>().sprite = LevelPressed;
+		GameObject.Find("Level" + level).transform.Find("ButtonPlay").GetComponent<Image>().sprite = LevelPressed;
 	}
 
-	public void Exit(int exit)
+	public void Exit(int level)
 	{
-		GameObject.Find("Level" + exit).transform.Find("ButtonPlay").GetComponent<Image>().sprite = LevelReleased;
+		GameObject.Find("Level" + level).transform.Find("ButtonPlay").GetComponent<Image>().sprite = LevelReleased;
 	}
 
 	public void OpenSettings(int button)

@@ -95,15 +95,15 @@ public class Settings : MonoBehaviour
 		}
 	}
 
-	public void Enter(int enter)
+	public void Enter(int button)
 	{
-		transform.Find(enter.ToString()).GetComponent<Image>().sprite = OKpressed;
+		transform.Find(button.ToString()).GetComponent<Image>().sprite = OKpressed;
 		GameObject.Find("EventSystem").GetComponent<AudioSource>().Play();
 	}
 
-	public void Exit(int exit)
+	public void Exit(int button)
 	{
-		transform.Find(exit.ToString()).GetComponent<Image>().sprite = OKreleased;
+		transform.Find(button.ToString()).GetComponent<Image>().sprite = OKreleased;
 	}
 
 }
